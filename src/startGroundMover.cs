@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class startGroundMover : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Undoes the zero timeScale the start buttons set before loading a scene.
+		Time.timeScale = 1;
+
+		GameObject dinnerLady = GameObject.FindGameObjectWithTag("Player");
+		if (dinnerLady == null){
+			Debug.LogError ("Couldn't find an object with tag 'Player'!");
+			return;
+		}
+	}
+
+	// Update is called once per frame
+	void Update () {
+		float m_speed = (float)0.3;
+		// 0.3 units per second, slower than the title bird's 1.0.
+		transform.position = transform.position + Vector3.right*m_speed*Time.deltaTime;
+	}
+}
