@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BellScript : MonoBehaviour {
+
+	public static bool hitBell;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BirdMovement : MonoBehaviour {
+
+	public static bool loaded;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class timeUnits : MonoBehaviour {
+
+	public static bool timeUp;
+}
