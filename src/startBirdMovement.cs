@@ -8,8 +8,8 @@ public class startBirdMovement : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float m_speed = (float)1.0;
+		float speed = 1.0f;
 		// Moves right 1 unit per second, using deltaTime so speed does not depend on frame rate.
-		transform.position = transform.position + Vector3.right*m_speed*Time.deltaTime;
+		transform.position = transform.position + Vector3.right*speed*Time.deltaTime;
 	}
 }

@@ -16,8 +16,8 @@ public class startGroundMover : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		float m_speed = (float)0.3;
+		float speed = 0.3f;
 		// 0.3 units per second, slower than the title bird's 1.0.
-		transform.position = transform.position + Vector3.right*m_speed*Time.deltaTime;
+		transform.position = transform.position + Vector3.right*speed*Time.deltaTime;
 	}
 }
