@@ -7,8 +7,8 @@ public class startGroundMover : MonoBehaviour {
 		// Undoes the zero timeScale the start buttons set before loading a scene.
 		Time.timeScale = 1;
 
-		GameObject dinnerLady = GameObject.FindGameObjectWithTag("Player");
-		if (dinnerLady == null){
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		if (player == null){
 			Debug.LogError ("Couldn't find an object with tag 'Player'!");
 			return;
 		}
