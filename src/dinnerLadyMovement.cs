@@ -10,7 +10,7 @@ public class dinnerLadyMovement : MonoBehaviour {
 
 	public static Animator animator;
 
-	static int number = 0;
+	static int extraForce = 0;
 
 	int count = 0;
 
@@ -24,7 +24,7 @@ public class dinnerLadyMovement : MonoBehaviour {
 		landed = false;
 		firstJump = true;
 		jumpWhenThrows = false;
-		number = 0;
+		extraForce = 0;
 		count = 0;
 		touchingGround = true;
 		animator = transform.GetComponentInChildren<Animator> ();
@@ -81,23 +81,23 @@ public class dinnerLadyMovement : MonoBehaviour {
 				firstJump = false;
 			}
 			else{//not the first time
-				// number keeps growing until hit() resets it, so each jump is stronger. At score 3
+				// extraForce keeps growing until hit() resets it, so each jump is stronger. At score 3
 				// the forces are 220, 240, 260.
 				if(Score.score <= 2){
-					number += 16;
+					extraForce += 16;
 				}else if(Score.score > 2 && Score.score <= 4){
-					number += 20;
+					extraForce += 20;
 				}else if(Score.score > 4 && Score.score <= 6){
-					number += 24;
+					extraForce += 24;
 				}else if(Score.score > 6 && Score.score <= 8){
-					number += 28;
+					extraForce += 28;
 				}else if(Score.score > 8 && Score.score <= 10 && Score.score <= 998){
-					number += 30;
+					extraForce += 30;
 				}else{
-					number += 50;
+					extraForce += 50;
 				}
 				
-				GetComponent<Rigidbody2D>().AddForce(Vector2.up*(200+number));
+				GetComponent<Rigidbody2D>().AddForce(Vector2.up*(200+extraForce));
 				touchingGround = false;
 				animator.SetBool("Jumps",true);
 				
@@ -131,9 +131,9 @@ public class dinnerLadyMovement : MonoBehaviour {
 		else{//got hit while in the air
 			animator.SetTrigger("JumpHit");
 		}
-		// Resetting number and firstJump makes the next throw start again from the weak random
+		// Resetting extraForce and firstJump makes the next throw start again from the weak random
 		// first jump.
-		number = 0;
+		extraForce = 0;
 		firstJump = true;
 	}
 	public static void missed(){
